@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Clicking a map node unlocks the next levels; level 0 opens level 2, level 1 opens branch 4a.
+/// </summary>
+public class ActivateLevels : MonoBehaviour
+{
+    public GameObject levelManager;
+    public int level;
+
+    public void OnMouseDown()
+    {
+        if(level == 0)
+        {
+            levelManager.GetComponent<LevelManager>().unlock2();
+        } else if(level == 1)
+        {
+            levelManager.GetComponent<LevelManager>().unlock4a();
+        } else if(level == 1)
+        {
+            levelManager.GetComponent<LevelManager>().unlock4b();
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// A right-click on this object opens a copy of objectPrefab at its position, filled with this
+/// object's article values.
+/// </summary>
+public class OpenButDontDestroy : MonoBehaviour
+{
+    [SerializeField] private GameObject objectPrefab;
+
+    private void OnMouseOver()
+    {
+        if (Input.GetMouseButtonDown(1))
+        {
+            Vector3 currentPosition = gameObject.transform.position;
+            Vector3 rightClickPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            rightClickPosition.z = 0;
+            
+            // Without a Collider2D nothing is spawned.
+            if (GetComponent<Collider2D>() == null)
+            {
+                return;
+            }
+            
+            GameObject objectClone = (GameObject)Instantiate(objectPrefab, currentPosition, Quaternion.identity);
+            CopyArticleValues script = objectClone.GetComponent<CopyArticleValues>();
+            if (script == null)
+                return;
+
+            // source must be set before copy, which reads from it.
+            script.source = gameObject;
+            script.copy();
+        }
+    }
+}

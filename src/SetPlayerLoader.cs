@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SetPlayerLoader : MonoBehaviour
+{
+    public void OnMouseDown()
+    {
+		// Throws if no object is tagged Coin. Makes this object the source the coin's LoadValues
+		// will copy from.
+		LoadValues Script = GameObject.FindWithTag("Coin").GetComponent<LoadValues>();
+        if(Script != null)
+        {
+            Script.source = gameObject;
+        }
+    }
+}
