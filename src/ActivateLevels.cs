@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Clicking a map node unlocks the next levels; level 0 opens level 2, level 1 opens branch 4a.
+/// Clicking a map node unlocks the next levels; level 0 opens level 2, level 1 opens both 4a and 4b.
 /// </summary>
 public class ActivateLevels : MonoBehaviour
 {
@@ -16,8 +16,6 @@ public class ActivateLevels : MonoBehaviour
         } else if(level == 1)
         {
             levelManager.GetComponent<LevelManager>().unlock4a();
-        } else if(level == 1)
-        {
             levelManager.GetComponent<LevelManager>().unlock4b();
         }
     }

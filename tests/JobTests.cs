@@ -336,9 +336,14 @@ public class JobTests
         activate.levelManager = scene.levelManager;
         Click(scene.play);
         Click(scene.nodes[0]);
-
         Assert.Equal("Level 1, Level 2", scene.VisibleNodes);
         Assert.True(scene.nodes[1].GetComponent<Collider2D>().enabled);
+
+        activate.level = 1;
+        Click(scene.back);
+        Click(scene.nodes[0]);
+        Assert.Equal("Level 1, Level 2, Level 4a, Level 4b", scene.VisibleNodes);
+        Assert.True(scene.nodes[2].GetComponent<Collider2D>().enabled && scene.nodes[3].GetComponent<Collider2D>().enabled);
     }
 
     [Fact]
