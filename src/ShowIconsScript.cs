@@ -81,7 +81,7 @@ public class ShowIconsScript : MonoBehaviour
     {
         Vector3 iconLocation;
 
-        //icons for alive girl, boy, and wife
+        //icons for alive wife, boy, and girl
         float iconHeight = 0.6f;
 
         // Depth 12 is the distance in front of the camera at which the viewport point is placed in
@@ -90,10 +90,10 @@ public class ShowIconsScript : MonoBehaviour
         Instantiate(wifePrefab, iconLocation, Quaternion.identity);
 
         iconLocation = camera.ViewportToWorldPoint(new Vector3(0.3f, iconHeight - 0.15f, 12));
-        Instantiate(girlPrefab, iconLocation, Quaternion.identity);
+        Instantiate(boyPrefab, iconLocation, Quaternion.identity);
 
         iconLocation = camera.ViewportToWorldPoint(new Vector3(0.3f, iconHeight - 0.3f, 12));
-        Instantiate(boyPrefab, iconLocation, Quaternion.identity);
+        Instantiate(girlPrefab, iconLocation, Quaternion.identity);
 
         Vector3 healthLocation;
         Vector3 foodLocation;
@@ -103,8 +103,8 @@ public class ShowIconsScript : MonoBehaviour
         {
             //icons for healthy, ok, sick or dead
             foodHealthXPos = 0.45f;
-            // Each row sits 0.15 lower per index: 0 at 0.6 (wife), 1 at 0.45 (girl) and 2 at 0.3
-            // (boy), matching the portraits above.
+            // Each row sits 0.15 lower per index: 0 at 0.6 (wife), 1 at 0.45 (boy) and 2 at 0.3
+            // (girl), matching the portraits above.
             foodHealthHeight = iconHeight - (i * 0.15f);
             // Health codes are 0 healthy, 1 okay, 10 sick and -1 dead. Any other value draws no
             // health icon.

@@ -267,8 +267,7 @@ public class JobTests
         Click(scene.nodes[0]);
         EndDay();
 
-        string[] rows = RecapRows().Select(r => string.Join(" ", r.Split(' ').Skip(1))).ToArray();
-        Assert.Equal(new[] { "Healthy Full Food button", "Dead", "Sick Full Medicine button Food button" }, rows);
+        Assert.Equal(new[] { "Wife Healthy Full Food button", "Boy Dead", "Girl Sick Full Medicine button Food button" }, RecapRows());
     }
 
     [Fact]
