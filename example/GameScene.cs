@@ -106,6 +106,7 @@ public class GameScene
                 .Select(rating => Engine.Prefab(Picture(name + " page " + (i + 1) + " " + rating, 0, 0, 1, 1.4f))).ToArray();
         }
         values.text = alternatives.Select(a => a[1]).ToArray();
+        article.AddComponent<ArticlesTextScript>().targetObject = desk;
         (values.alt1, values.alt2, values.alt3, values.alt4, values.alt5) = (alternatives[0], alternatives[1], alternatives[2], alternatives[3], alternatives[4]);
         article.AddComponent<CopyArticleValues>();
         article.AddComponent<DragAndDrop>();
