@@ -13,7 +13,7 @@ public class GameScene
     public GameObject coin, moneyPoint, spendPoint, proceed;
     /// <summary>The map nodes Level 1, Level 2, Level 4a and Level 4b.</summary>
     public GameObject[] nodes;
-    public GameObject articleView, openLetter;
+    GameObject articleView, openLetter;
 
     Sprite[] digitSprites = Enumerable.Range(0, 10).Select(i => new Sprite { name = i.ToString() }).ToArray();
 
