@@ -311,6 +311,31 @@ public class GameScene
         Engine.Frame();
     }
 
+    /// <summary>
+    /// Runs frames of a game hour each until the clock ends the day, then one to draw the recap;
+    /// returns the clock's readings.
+    /// </summary>
+    public string PlayDay()
+    {
+        string shown = "";
+        while (CameraOn.name == "Main Camera")
+        {
+            Engine.Frame(60);
+            shown += " " + Digits(clock.transform);
+        }
+        Engine.Frame();
+        return shown.Trim();
+    }
+
+    /// <summary>Clicks every food and medicine button of the recap.</summary>
+    public static void PayAll()
+    {
+        foreach (GameObject button in Clones("Food button").Concat(Clones("Medicine button")))
+        {
+            Click(button);
+        }
+    }
+
     /// <summary>The objects cloned from the named prefab, oldest first.</summary>
     public static GameObject[] Clones(string prefab) => Object.FindObjectsOfType<GameObject>().Where(o => o.name == prefab + "(Clone)").ToArray();
 

@@ -39,13 +39,10 @@ public static class Program
         Drag(articles[0], scene.rejected.transform.position);
         Show("sort", string.Join(", ", articles.Select(a => a.name + " is " + a.tag)));
 
-        PlayDay(scene);
+        Show("clock", scene.PlayDay());
         Show("recap", "camera on: " + CameraOn.name + "; money " + Digits(scene.moneyPoint.transform) + ", spend " + Digits(scene.spendPoint.transform));
         Show("recap icons", string.Join("; ", RecapRows()));
-        foreach (GameObject button in Clones("Food button").Concat(Clones("Medicine button")))
-        {
-            Click(button);
-        }
+        PayAll();
         Show("pay food and medicine", "money " + Digits(scene.moneyPoint.transform) + ", spend " + Digits(scene.spendPoint.transform));
         Click(scene.proceed);
         Show("proceed", "camera on: " + CameraOn.name + "; money " + scene.coin.GetComponent<PlayerValues>().money + "; map nodes shown: " + scene.VisibleNodes);
@@ -54,28 +51,15 @@ public static class Program
         Click(scene.nodes[1]);
         Click(scene.stack);
         Drag(Clones("Day 2 article A").Single(), scene.accepted.transform.position);
-        PlayDay(scene);
+        Show("clock", scene.PlayDay());
         Show("Level 2 recap", "money " + Digits(scene.moneyPoint.transform) + ", spend " + Digits(scene.spendPoint.transform));
         Click(scene.proceed);
         Show("proceed", "camera on: " + CameraOn.name + "; money " + scene.coin.GetComponent<PlayerValues>().money + "; map nodes shown: " + scene.VisibleNodes);
 
         Click(scene.nodes[2]);
-        PlayDay(scene);
+        Show("clock", scene.PlayDay());
         Click(scene.proceed);
         Show("Level 4a, proceed", "camera on: " + CameraOn.name);
-    }
-
-    /// <summary>Runs frames of a game hour each until the clock ends the day, then draws the recap.</summary>
-    static void PlayDay(GameScene scene)
-    {
-        string shown = "";
-        while (CameraOn.name == "Main Camera")
-        {
-            Engine.Frame(60);
-            shown += " " + Digits(scene.clock.transform);
-        }
-        Engine.Frame();
-        Show("clock", shown.Trim());
     }
 
     static void Show(string step, string shown) => Console.WriteLine("> " + step + ": " + shown);

@@ -39,15 +39,6 @@ public class JobTests
     internal static GameObject Find(GameObject parent, string path) =>
         path.Split('/').Aggregate(parent.transform, (t, name) => t.Find(name)).gameObject;
 
-    internal static void EndDay()
-    {
-        while (CameraOn.name == "Main Camera")
-        {
-            Engine.Frame(60);
-        }
-        Engine.Frame();
-    }
-
     static bool Shown(GameObject o) => o.GetComponent<Renderer>().enabled;
 
     [Fact]
@@ -265,7 +256,7 @@ public class JobTests
         scene.nodes[0].GetComponent<PlayerValues>().family_health[1] = PlayerValues.health_state.DEAD;
         Click(scene.play);
         Click(scene.nodes[0]);
-        EndDay();
+        scene.PlayDay();
 
         Assert.Equal(new[] { "Wife Healthy Full Food button", "Boy Dead", "Girl Sick Full Medicine button Food button" }, RecapRows());
     }
@@ -274,7 +265,7 @@ public class JobTests
     public void Job13_PayingToggleRedrawsTheSpend()
     {
         GameScene scene = AtDesk();
-        EndDay();
+        scene.PlayDay();
         GameObject wifeFood = Clones("Food button").OrderByDescending(b => b.transform.position.y).First();
         Click(wifeFood);
         Assert.True(scene.coin.GetComponent<PlayerValues>().pay_food[0]);
@@ -294,11 +285,8 @@ public class JobTests
         Click(scene.play);
         Click(scene.nodes[0]);
         Click(scene.stack);
-        EndDay();
-        foreach (GameObject button in Clones("Food button").Concat(Clones("Medicine button")))
-        {
-            Click(button);
-        }
+        scene.PlayDay();
+        PayAll();
         Click(scene.proceed);
 
         Assert.Equal("Level camera", CameraOn.name);

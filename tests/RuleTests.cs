@@ -120,11 +120,8 @@ public class RuleTests
     public void ProceedRefusesASpendAboveTheMoneyAndTheLastDaysEndTheGame()
     {
         GameScene scene = JobTests.AtDesk();
-        JobTests.EndDay();
-        foreach (GameObject button in Clones("Food button").Concat(Clones("Medicine button")))
-        {
-            Click(button);
-        }
+        scene.PlayDay();
+        PayAll();
         Click(scene.proceed);
         Assert.Equal("Recap camera", CameraOn.name);
         Assert.Equal(30, scene.coin.GetComponent<PlayerValues>().money);
