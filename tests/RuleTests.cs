@@ -101,8 +101,7 @@ public class RuleTests
     [Fact]
     public void MoneyDigitsSkipLeadingZerosAndNegativeMoneyDrawsNothing()
     {
-        GameScene scene = Load();
-        Engine.Frame();
+        GameScene scene = JobTests.Started();
         ShowAndPayMoney money = scene.coin.GetComponent<ShowAndPayMoney>();
         string[] drawn = new[] { 0, 7, 105, -5 }.Select(value =>
         {
