@@ -27,8 +27,8 @@ public class Assignment : MonoBehaviour
     {
         if (Input.GetMouseButtonUp(0))
         {
-            Vector3 rayOrigin = Camera.main.transform.position; // Ray origin is the position of the main camera
-            Vector3 rayDirection = MouseWorldPosition() - Camera.main.transform.position; // Rays direction is the position of the mouse minus the position of the main camera
+            Vector3 rayOrigin = MouseWorldPosition(); // Ray origin is the position of the mouse in the world
+            Vector3 rayDirection = Vector3.zero; // A zero direction finds the collider under that point
             // With no hit the tag keeps its previous value and the object is not snapped.
             RaycastHit2D hit = Physics2D.Raycast(rayOrigin, rayDirection); // Performing a ray cast, this returns a 
                                                                            // RayCastHit2D containing information about what got hit

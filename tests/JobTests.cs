@@ -141,6 +141,10 @@ public class JobTests
         Drag(a, new Vector3(2, 1));
         Assert.Equal("Untagged", a.tag);
         Assert.Equal(2f, a.transform.position.x, 3);
+
+        // Dropped at the tray's edge nearer the screen centre, the paper still lands on the tray.
+        Drag(a, scene.accepted.transform.position + new Vector3(-1.3f, 0));
+        Assert.Equal("Accepted", a.tag);
     }
 
     [Fact]
