@@ -52,9 +52,10 @@ public class ShowIconsScript : MonoBehaviour
             else if (cam.name == "Recap camera" && cam.enabled)
             {
                 recapCamera = cam;
-                shown = true;
             }
         }
+        if (recapCamera == null) { return; }
+        shown = true;
 
         // Check if playervalues exists
         PlayerValues playerValues = GetComponent<PlayerValues>();

@@ -260,6 +260,11 @@ public class JobTests
         scene.nodes[0].GetComponent<PlayerValues>().family_health[1] = PlayerValues.health_state.DEAD;
         Click(scene.play);
         Click(scene.nodes[0]);
+        // While another camera is still on beside the recap camera, the icons wait for a later frame.
+        Camera recap = GameObject.Find("Recap camera").GetComponent<Camera>();
+        recap.enabled = true;
+        Engine.Frame();
+        recap.enabled = false;
         scene.PlayDay();
 
         Assert.Equal(new[] { "Wife Healthy Full Food button", "Boy Dead", "Girl Sick Full Medicine button Food button" }, RecapRows());
