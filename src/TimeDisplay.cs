@@ -50,7 +50,7 @@ public class TimeDisplay : MonoBehaviour
                 switchCam.OnMouseDown();
             }
 
-            LoadValues loadValues = endDay.gameObj.GetComponent<LoadValues>();
+            LoadValues loadValues = endDay != null ? endDay.gameObj.GetComponent<LoadValues>() : null;
 
             if (loadValues != null)
             {
