@@ -9,7 +9,7 @@ public class Resize : MonoBehaviour
     float objectDefaultSizeX;
     float objectDefaultSizeY;
 
-    float widnowSize;
+    float windowSize;
 
     [SerializeField]
     private float multiplierOfTheMinimum = 0;
@@ -37,7 +37,7 @@ public class Resize : MonoBehaviour
             Vector3 size = renderer.bounds.size;
             // Stays zero when gameObj has no Renderer; the division in Update then gives a
             // non-finite scale.
-            widnowSize = size.y;
+            windowSize = size.y;
         }
     }
 
@@ -48,8 +48,8 @@ public class Resize : MonoBehaviour
 
         // At y 0 the factor is 1; at y equal to the height it is 0; negative y grows it. Example:
         // y -0.5, height 1 gives 1.5.
-        float newScaleX =  ((2 - ((localPosition.y + widnowSize) / widnowSize)) * objectDefaultSizeX);
-        float newScaleY =  ((2 - ((localPosition.y + widnowSize) / widnowSize)) * objectDefaultSizeY);
+        float newScaleX =  ((2 - ((localPosition.y + windowSize) / windowSize)) * objectDefaultSizeX);
+        float newScaleY =  ((2 - ((localPosition.y + windowSize) / windowSize)) * objectDefaultSizeY);
 
         float X = Mathf.Clamp(newScaleX, multiplierOfTheMinimum * objectDefaultSizeX, multiplierOfTheMaximum * objectDefaultSizeX);
         float Y = Mathf.Clamp(newScaleY, multiplierOfTheMinimum * objectDefaultSizeY, multiplierOfTheMaximum * objectDefaultSizeY);
