@@ -13,8 +13,6 @@ public class OpenButDontDestroy : MonoBehaviour
         if (Input.GetMouseButtonDown(1))
         {
             Vector3 currentPosition = gameObject.transform.position;
-            Vector3 rightClickPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            rightClickPosition.z = 0;
             
             // Without a Collider2D nothing is spawned.
             if (GetComponent<Collider2D>() == null)
@@ -22,7 +20,7 @@ public class OpenButDontDestroy : MonoBehaviour
                 return;
             }
             
-            GameObject objectClone = (GameObject)Instantiate(objectPrefab, currentPosition, Quaternion.identity);
+            GameObject objectClone = Instantiate(objectPrefab, currentPosition, Quaternion.identity);
             CopyArticleValues script = objectClone.GetComponent<CopyArticleValues>();
             if (script == null)
                 return;

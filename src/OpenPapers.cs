@@ -15,8 +15,6 @@ public class OpenPapers : MonoBehaviour
             return;
         }
         Vector3 spawnPosition = gameObject.transform.position;
-        Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        mousePosition.z = 0f; // Ensure the same z-value for accurate comparison
 
         // Without a collider nothing is spawned or destroyed.
         if (GetComponent<Collider2D>() == null)
