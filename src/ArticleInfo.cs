@@ -54,9 +54,9 @@ public class ArticleInfo : MonoBehaviour
 
         // A fresh material is made for each clone, so changing bounciness later does not affect
         // articles already spawned.
-        PhysicsMaterial2D bounciness_ = new PhysicsMaterial2D();
-        bounciness_.bounciness = bounciness;
-        boxCollider.sharedMaterial = bounciness_;
+        PhysicsMaterial2D material = new PhysicsMaterial2D();
+        material.bounciness = bounciness;
+        boxCollider.sharedMaterial = material;
 
 
         displayed += 1;

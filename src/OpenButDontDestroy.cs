@@ -21,13 +21,13 @@ public class OpenButDontDestroy : MonoBehaviour
             }
             
             GameObject objectClone = Instantiate(objectPrefab, currentPosition, Quaternion.identity);
-            CopyArticleValues script = objectClone.GetComponent<CopyArticleValues>();
-            if (script == null)
+            CopyArticleValues copyArticleValues = objectClone.GetComponent<CopyArticleValues>();
+            if (copyArticleValues == null)
                 return;
 
             // source must be set before copy, which reads from it.
-            script.source = gameObject;
-            script.copy();
+            copyArticleValues.source = gameObject;
+            copyArticleValues.copy();
         }
     }
 }

@@ -6,10 +6,10 @@ public class SetPlayerLoader : MonoBehaviour
     {
 		// Throws if no object is tagged Coin. Makes this object the source the coin's LoadValues
 		// will copy from.
-		LoadValues Script = GameObject.FindWithTag("Coin").GetComponent<LoadValues>();
-        if(Script != null)
+		LoadValues loadValues = GameObject.FindWithTag("Coin").GetComponent<LoadValues>();
+        if(loadValues != null)
         {
-            Script.source = gameObject;
+            loadValues.source = gameObject;
         }
     }
 }

@@ -162,8 +162,8 @@ public class ShowIconsScript : MonoBehaviour
                 // A healthy member gets no medicine button.
                 if (family_health[i] != 0)
                 {
-                    GameObject healthyIcon = Instantiate(healthPrefab, healthLocation, Quaternion.identity);
-                    ChangeMedicineStatus changeMedicineStatus = healthyIcon.GetComponent<ChangeMedicineStatus>();
+                    GameObject healthIcon = Instantiate(healthPrefab, healthLocation, Quaternion.identity);
+                    ChangeMedicineStatus changeMedicineStatus = healthIcon.GetComponent<ChangeMedicineStatus>();
                     // The button is given the same row index used for this member's icons.
                     changeMedicineStatus.setRow(i);
                 }

@@ -29,10 +29,10 @@ public class SpawnArticle : MonoBehaviour
             return;
         }
 
-        ArticleInfo script = levels[level].GetComponent<ArticleInfo>();
-        if (script != null)
+        ArticleInfo articleInfo = levels[level].GetComponent<ArticleInfo>();
+        if (articleInfo != null)
         {
-            script.display();
+            articleInfo.display();
         }
         //Levels can be found via levels[i]; Number behind level-Tag
     }
