@@ -107,50 +107,49 @@ public class ShowIconsScript : MonoBehaviour
             // Each row sits 0.15 lower per index: 0 at 0.6 (wife), 1 at 0.45 (boy) and 2 at 0.3
             // (girl), matching the portraits above.
             foodHealthHeight = iconHeight - (i * 0.15f);
-            // Health codes are 0 healthy, 1 okay, 10 sick and -1 dead. Any other value draws no
-            // health icon.
-            if (family_health[i] == 0)
+            // A value outside the health states draws no health icon.
+            if (family_health[i] == (int)PlayerValues.health_state.HEALTHY)
             {
                 iconLocation = camera.ViewportToWorldPoint(new Vector3(foodHealthXPos, foodHealthHeight, 12));
                 Instantiate(healthyPrefab, iconLocation, Quaternion.identity);
             }
 
-            else if (family_health[i] == 1)
+            else if (family_health[i] == (int)PlayerValues.health_state.OKAY)
             {
                 iconLocation = camera.ViewportToWorldPoint(new Vector3(foodHealthXPos, foodHealthHeight, 12));
                 Instantiate(okayPrefab, iconLocation, Quaternion.identity);
             }
 
-            else if (family_health[i] == 10)
+            else if (family_health[i] == (int)PlayerValues.health_state.SICK)
             {
                 iconLocation = camera.ViewportToWorldPoint(new Vector3(foodHealthXPos, foodHealthHeight, 12));
                 Instantiate(sickPrefab, iconLocation, Quaternion.identity);
             }
 
-            else if (family_health[i] == -1)
+            else if (family_health[i] == (int)PlayerValues.health_state.DEAD)
             {
                 iconLocation = camera.ViewportToWorldPoint(new Vector3(foodHealthXPos, foodHealthHeight, 12));
                 Instantiate(deadPrefab, iconLocation, Quaternion.identity);
             }
 
             // icons for full, ok, or hungry
-            if (family_health[i] != -1)
+            if (family_health[i] != (int)PlayerValues.health_state.DEAD)
             { // hide food icon if the person is dead
                 foodHealthXPos = 0.6f;
-                // Food codes are 0 full, 1 okay and 2 starving. Other values draw no food icon.
-                if (family_food[i] == 0)
+                // A value outside the food states draws no food icon.
+                if (family_food[i] == (int)PlayerValues.food_state.FULL)
                 {
                     iconLocation = camera.ViewportToWorldPoint(new Vector3(foodHealthXPos, foodHealthHeight, 12));
                     Instantiate(fullPrefab, iconLocation, Quaternion.identity);
                 }
 
-                else if (family_food[i] == 1)
+                else if (family_food[i] == (int)PlayerValues.food_state.OKAY)
                 {
                     iconLocation = camera.ViewportToWorldPoint(new Vector3(foodHealthXPos, foodHealthHeight, 12));
                     Instantiate(okayPrefab, iconLocation, Quaternion.identity);
                 }
 
-                else if (family_food[i] == 2)
+                else if (family_food[i] == (int)PlayerValues.food_state.STARVING)
                 {
                     iconLocation = camera.ViewportToWorldPoint(new Vector3(foodHealthXPos, foodHealthHeight, 12));
                     Instantiate(starvingPrefab, iconLocation, Quaternion.identity);
@@ -160,7 +159,7 @@ public class ShowIconsScript : MonoBehaviour
                 foodLocation = camera.ViewportToWorldPoint(new Vector3(0.8f, foodHealthHeight, 12));
 
                 // A healthy member gets no medicine button.
-                if (family_health[i] != 0)
+                if (family_health[i] != (int)PlayerValues.health_state.HEALTHY)
                 {
                     GameObject healthIcon = Instantiate(healthPrefab, healthLocation, Quaternion.identity);
                     ChangeMedicineStatus changeMedicineStatus = healthIcon.GetComponent<ChangeMedicineStatus>();
