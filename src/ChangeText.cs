@@ -19,37 +19,37 @@ public class ChangeText : MonoBehaviour
         {
             int evaluation = 0;
             int index = -1;
-            // The object name picks the rating (0, 1, 2); the "_r" names act on the right page,
-            // one past the current even page.
+            // The object name picks the rating; the "_r" names act on the right page, one past
+            // the current even page.
             if (gameObject.name == "Circle_positive")
             {
                 index = showPages.getPages();
-                evaluation = 0;
+                evaluation = (int)ArticleValuesScript.evaluation.POSITIVE;
             }
             else if (gameObject.name == "Circle_neutral")
             {
                 index = showPages.getPages();
-                evaluation = 1;
+                evaluation = (int)ArticleValuesScript.evaluation.NEUTRAL;
             }
             else if (gameObject.name == "Circle_negative")
             {
                 index = showPages.getPages();
-                evaluation = 2;
+                evaluation = (int)ArticleValuesScript.evaluation.NEGATIVE;
             }
             else if (gameObject.name == "Circle_positive_r")
             {
                 index = showPages.getPages() + 1;
-                evaluation = 0;
+                evaluation = (int)ArticleValuesScript.evaluation.POSITIVE;
             }
             else if (gameObject.name == "Circle_neutral_r")
             {
                 index = showPages.getPages() + 1;
-                evaluation = 1;
+                evaluation = (int)ArticleValuesScript.evaluation.NEUTRAL;
             }
             else if (gameObject.name == "Circle_negative_r")
             {
                 index = showPages.getPages() + 1;
-                evaluation = 2;
+                evaluation = (int)ArticleValuesScript.evaluation.NEGATIVE;
             }
             // An unmatched name leaves index at -1, which no case handles, so alternative stays
             // null and nothing changes.
