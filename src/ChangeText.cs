@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ChangeText : MonoBehaviour
 {
-    GameObject articlePrefab;
+    GameObject article;
     ArticleValuesScript articleValuesScript;
     ShowPages showPages;
     private void OnMouseOver()
@@ -97,12 +97,12 @@ public class ChangeText : MonoBehaviour
             return;
         }
         // The article is expected two levels up from this circle.
-        articlePrefab = transform.parent.parent.gameObject;
-        if (articlePrefab == null)
+        article = transform.parent.parent.gameObject;
+        if (article == null)
         {
             return;
         }
-        articleValuesScript = articlePrefab.GetComponent<ArticleValuesScript>();
-        showPages = articlePrefab.GetComponent<ShowPages>();
+        articleValuesScript = article.GetComponent<ArticleValuesScript>();
+        showPages = article.GetComponent<ShowPages>();
     }
 }
